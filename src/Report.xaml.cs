@@ -6,6 +6,7 @@ using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Visifire.Charts;
 using System.Windows.Browser;
@@ -92,7 +93,7 @@ namespace SilverReport
                             // none gives a null reference, two make SingleOrDefault throw, and a
                             // non-numeric Value makes decimal.Parse throw.
                             Name = customer.Elements("Name").SingleOrDefault().Value,
-                            Value = decimal.Parse(customer.Elements("Value").SingleOrDefault().Value)
+                            Value = decimal.Parse(customer.Elements("Value").SingleOrDefault().Value, CultureInfo.InvariantCulture)
                         };
                 cis = data.ToList<CustomerInfo>();
 
@@ -133,7 +134,7 @@ namespace SilverReport
                 Title title = new Title();
                 // A whole-number total is shown as is; one with a fraction gets two decimals, e.g.
                 // 12.345 becomes "12.35" while 12 stays "12".
-                title.Text = titleItem.Replace("$count", sum.ToString().Contains('.') ? sum.ToString("f2") : sum.ToString());
+                title.Text = titleItem.Replace("$count", sum.ToString(CultureInfo.InvariantCulture).Contains('.') ? sum.ToString("f2") : sum.ToString());
                 chart.Titles.Add(title);
             }
             this.LayoutRoot.Children.Add(chart);

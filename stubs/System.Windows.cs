@@ -14,7 +14,6 @@ namespace System.Windows
         internal Dictionary<string, object> names = new();
         public double Width { get; set; }
         public double Height { get; set; }
-        public string Name { get; set; }
 
         public object FindName(string name)
         {
@@ -51,7 +50,6 @@ namespace System.Windows
             XAttribute name = xaml.Attribute(XName.Get("Name", "http://schemas.microsoft.com/winfx/2006/xaml"));
             if (name != null)
             {
-                element.Name = name.Value;
                 root.names[name.Value] = element;
             }
             foreach (XElement childXaml in xaml.Elements())

@@ -33,6 +33,8 @@ namespace SilverReport.Tests
             Assert.Equal(string.Join(Environment.NewLine, "Total 17.50", "2025\tLine\tJan\t10", "2025\tLine\tFeb\t2.5\t#FFFF0000",
                 "2026\tLine\tJan\t4", "2026\tLine\tFeb\t1\t#FFFF0000"), chart.ToString());
             Assert.All(chart.Series, ds => Assert.Equal(2, ds.LineThickness));
+            System.Globalization.CultureInfo.CurrentCulture = new("de-DE");
+            Assert.Equal("12,50", Show("Sales", "2025", "$count", "").Titles[0].Text);
         }
 
         [Theory]
