@@ -73,12 +73,12 @@ namespace SilverReport
             chart.Height = this._height;
             chart.ScrollingEnabled = false;
 
-            Axis axisY = new Axis();
-            axisY.IntervalType = IntervalTypes.Number;
-            axisY.Interval = Convert.ToDouble(1);
+            Axis axisX = new Axis();
+            axisX.IntervalType = IntervalTypes.Number;
+            axisX.Interval = Convert.ToDouble(1);
             Decimal sum = new Decimal(0);
-            // This axis is added to the X axes despite its name, giving a label step of one.
-            chart.AxesX.Add(axisY);
+            // The X axis gets a label step of one.
+            chart.AxesX.Add(axisX);
             chart.View3D = true;
             #region 数据
             // Each pair of dtnames[i] and dtseries[i] makes one series, so dataSeries needs at
