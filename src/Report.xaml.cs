@@ -128,8 +128,8 @@ namespace SilverReport
             #endregion
             // Each ';'-separated part becomes its own title, and an empty title string still adds
             // one empty title.
-            string[] titleArrary = reportTitle.Split(';');//标题
-            foreach (var titleItem in titleArrary)
+            string[] titleArray = reportTitle.Split(';');//标题
+            foreach (var titleItem in titleArray)
             {
                 Title title = new Title();
                 // A whole-number total is shown as is; one with a fraction gets two decimals, e.g.
