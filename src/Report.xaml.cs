@@ -75,7 +75,7 @@ namespace SilverReport
 
             Axis axisX = new Axis();
             axisX.IntervalType = IntervalTypes.Number;
-            axisX.Interval = Convert.ToDouble(1);
+            axisX.Interval = 1;
             Decimal sum = new Decimal(0);
             // The X axis gets a label step of one.
             chart.AxesX.Add(axisX);
