@@ -76,7 +76,7 @@ namespace SilverReport
             Axis axisX = new Axis();
             axisX.IntervalType = IntervalTypes.Number;
             axisX.Interval = 1;
-            Decimal sum = new Decimal(0);
+            decimal sum = 0;
             // The X axis gets a label step of one.
             chart.AxesX.Add(axisX);
             chart.View3D = true;
@@ -95,7 +95,7 @@ namespace SilverReport
                             Name = customer.Elements("Name").SingleOrDefault().Value,
                             Value = decimal.Parse(customer.Elements("Value").SingleOrDefault().Value, CultureInfo.InvariantCulture)
                         };
-                cis = data.ToList<CustomerInfo>();
+                cis = data.ToList();
 
                 DataSeries ds = new DataSeries();
                 ds.Name = dtseries[i];
